@@ -1,0 +1,222 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class GameData : MonoBehaviour
+{
+		[System.NonSerialized]
+
+		public static int cube_count = 1;
+		/// <summary>
+		/// The target shape's cube count, including the origin cube. It is never reset by Gameinit,
+		/// so stages keep growing.
+		/// </summary>
+		public static int correct_count = 5;
+
+		public GameObject cube;
+		public GameObject Correct_Object;
+		public static ArrayList cube_array = new ArrayList ();
+		public static ArrayList mycube = new ArrayList ();
+
+		public static  int min_x = 0, min_y = 0, min_z = 0;
+		public static int max_x = 0, max_y = 0, max_z = 0;
+		public static int my_min_x = 0, my_min_y = 0, my_min_z = 0;
+		public static int my_max_x = 0, my_max_y = 0, my_max_z = 0;
+		public static float clicktime;
+
+		public int distance = 6;
+		/// <summary>
+		/// The order matters: Start picks with Random.Range(0, 5), which for integers excludes 5,
+		/// so picks come only from the first five entries.
+		/// </summary>
+		public static string[] direction = new string[]{ "x", "y", "z", "-x", "-y", "-z" };
+		public static int curstage = 1;
+
+		public static STATE gamestate = STATE.START;
+
+		public static bool pause = false;
+
+		public static bool gameover = false;
+		public static bool gameclear = false;
+
+		public static void NextStage ()
+		{
+			correct_count++;
+		}
+
+		/// <summary>
+		/// Resets shape data, bounds and flags for a fresh round, but leaves correct_count and
+		/// curstage alone so stage progress survives.
+		/// </summary>
+		public static void Gameinit ()
+		{
+			cube_count = 1;
+
+			cube_array.Clear ();
+			mycube.Clear ();
+
+			min_x = 0;
+			min_y = 0;
+			min_z = 0;
+			max_x = 0;
+			max_y = 0;
+			max_z = 0;
+
+			my_min_x = 0;
+			my_min_y = 0;
+			my_min_z = 0;
+			my_max_x = 0;
+			my_max_y = 0;
+			my_max_z = 0;
+
+
+			pause = false;
+			gameover = false;
+			gameclear = false;
+			
+		}
+
+
+		/// <summary>
+		/// Builds the target as a random walk of unit steps from the origin, and never steps the
+		/// same direction twice in a row.
+		/// </summary>
+		void Start ()
+		{
+			int[] posObj = new int[3] ;
+			int[] posObj2 = new int[3] ;
+			mycube.Add (posObj);
+			cube_array.Add (posObj2);
+
+
+
+			int[] prevObj = new int[]{ posObj [0], posObj [1], posObj [2] };
+
+			int curNum = 1;
+			//prevdirection
+			string prevdir = direction [Random.Range (0, 5)];
+
+			while (curNum < correct_count) {
+				int[] curObj = new int[3];
+				int[] new_element = new int[3];
+
+				string new_dir = direction [Random.Range (0, 5)];
+
+				while (prevdir == new_dir)
+					new_dir = direction [Random.Range (0, 5)];
+
+				prevdir = new_dir;
+
+				//new dirction is new_dir
+
+				switch (new_dir) {
+				case "x":
+					prevObj [0]++;
+					break;
+				case "y":
+					prevObj [1]++;
+					break;
+				case "z":
+					prevObj [2]++;
+					break;
+				case "-x":
+					prevObj [0]--;
+					break;
+				case "-y":
+					prevObj [1]--;
+					break;
+				case "-z":
+					prevObj [2]--;
+					break;
+				}
+
+				Debug.Log ("n:" + prevObj [0]);
+				Debug.Log ("n:" + prevObj [1]);
+				Debug.Log ("n:" + prevObj [2]);
+
+				//curObj hardcopy; 
+
+				curObj = new int[]{ prevObj [0], prevObj [1], prevObj [2] };
+
+				// On a duplicate, prevObj has already moved, so the walk continues from that
+				// occupied cell without adding a cube; curNum does not advance, and the loop
+				// retries.
+				if (check_duple (curObj)) {
+
+					continue;
+				}
+
+
+				if (min_x > curObj [0])
+					min_x = curObj [0];
+				
+				if (min_y > curObj [1])
+					min_y = curObj [1];
+				
+				if (min_z > curObj [2])
+					min_z = curObj [2];
+				
+				if (max_x < curObj [0])
+					max_x = curObj [0];
+				
+				if (max_y < curObj [1])
+					max_y = curObj [1];
+				
+				if (max_z < curObj [2])
+					max_z = curObj [2];
+
+
+				cube_array.Add (curObj);
+
+				Debug.Log (curObj [0] + " " + curObj [1] + " " + curObj [2]);
+
+				float cox = Correct_Object.transform.position.x;
+				float coy = Correct_Object.transform.position.y;
+				float coz = Correct_Object.transform.position.z;
+
+				// The origin cube is spawned once, on the first iteration. Every cube sits 4 units
+				// in +z from Correct_Object.
+				if (curNum == 1) {
+					GameObject origin = (GameObject)Instantiate (cube, new Vector3 (cox, coy, coz + 4), cube.transform.rotation);
+					origin.transform.parent = Correct_Object.transform;
+				}
+				GameObject clone = (GameObject)Instantiate (cube, new Vector3 (cox + curObj [0], coy + curObj [1], coz + curObj [2] + 4), cube.transform.rotation);
+
+				clone.transform.parent = Correct_Object.transform;
+
+				spear controller = null;
+				controller = (spear)clone.GetComponent ("spear");
+
+				controller.x = curObj [0];
+				controller.y = curObj [1];
+				controller.z = curObj [2];
+
+
+				curNum++;
+			}
+
+		}
+
+
+		/// <summary>
+		/// Linear scan of cube_array, which also holds the origin entry.
+		/// </summary>
+		public virtual bool check_duple (int[] temp_cube)
+		{
+
+			for (int i = 0; i < cube_array.Count; i++) {
+				int[] temp_obj = (int[])cube_array [i];
+
+				if (temp_obj [0] == temp_cube [0] && temp_obj [1] == temp_cube [1] && temp_obj [2] == temp_cube [2]) {
+				
+				
+					Debug.Log ("중복 존재");
+					return true; 
+				}
+			}
+			return false;
+
+
+		}
+
+}
