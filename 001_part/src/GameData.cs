@@ -39,9 +39,100 @@ public class GameData : MonoBehaviour
 		public static bool gameover = false;
 		public static bool gameclear = false;
 
+		// Plus mode adds cubes, minus mode removes the clicked one.
+		public static bool addmode = true;
+		// Cleared without a retry, and without the hint.
+		public static bool oneshot = true;
+		public static bool NoHint = true;
+
+		// The player's root, where the placed cubes hang.
+		public GameObject MainObject;
+		// The round's time limit in seconds.
+		public int maxTime = 60;
+		float startTime;
+
 		public static void NextStage ()
 		{
 			correct_count++;
+			oneshot = true;
+		}
+
+		public void SetstartTime ()
+		{
+			startTime = Time.time;
+		}
+
+		/// <summary>
+		/// Whole seconds left of the time limit, never below 0.
+		/// </summary>
+		public int getRemainTime ()
+		{
+			return Mathf.Max (0, (int)(maxTime - (Time.time - startTime)));
+		}
+
+		public void ReStart ()
+		{
+			Time.timeScale = 1;
+			oneshot = false;
+		}
+
+		public void CurStage ()
+		{
+			gamestate = STATE.START;
+		}
+
+		public void increaseScore (int score)
+		{
+			PlayerPrefs.SetInt ("totalscore", getTotalScore () + score);
+		}
+
+		public int getTotalScore ()
+		{
+			return PlayerPrefs.GetInt ("totalscore", 0);
+		}
+
+		/// <summary>
+		/// Removes the last placed cube; the origin stays.
+		/// </summary>
+		public void UndoCube ()
+		{
+			if (mycube.Count < 2)
+				return;
+			int[] last = (int[])mycube [mycube.Count - 1];
+			for (int i = MainObject.transform.childCount - 1; i >= 0; i--) {
+				SubCube placed = MainObject.transform.GetChild (i).GetComponent<SubCube> ();
+				if (placed.x == last [0] && placed.y == last [1] && placed.z == last [2]) {
+					RemoveCube (placed.gameObject);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Takes a placed cube out: its entry in mycube (never the origin's), its object, one from cube_count, and
+		/// the player's bounds computed again.
+		/// </summary>
+		public static void RemoveCube (GameObject placed)
+		{
+			SubCube sub = placed.GetComponent<SubCube> ();
+			for (int i = mycube.Count - 1; i > 0; i--) {
+				int[] c = (int[])mycube [i];
+				if (c [0] == sub.x && c [1] == sub.y && c [2] == sub.z) {
+					mycube.RemoveAt (i);
+					Destroy (placed);
+					cube_count--;
+					my_min_x = my_min_y = my_min_z = my_max_x = my_max_y = my_max_z = 0;
+					foreach (int[] m in mycube) {
+						my_min_x = Mathf.Min (my_min_x, m [0]);
+						my_min_y = Mathf.Min (my_min_y, m [1]);
+						my_min_z = Mathf.Min (my_min_z, m [2]);
+						my_max_x = Mathf.Max (my_max_x, m [0]);
+						my_max_y = Mathf.Max (my_max_y, m [1]);
+						my_max_z = Mathf.Max (my_max_z, m [2]);
+					}
+					return;
+				}
+			}
 		}
 
 		/// <summary>
@@ -83,6 +174,7 @@ public class GameData : MonoBehaviour
 		/// </summary>
 		void Start ()
 		{
+			SetstartTime ();
 			int[] posObj = new int[3] ;
 			int[] posObj2 = new int[3] ;
 			mycube.Add (posObj);

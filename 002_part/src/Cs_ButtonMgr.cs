@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Cs_ButtonMgr : MonoBehaviour {
 	
-	Cs_GameData     gd;
+	GameData     gd;
 	
 	public    GameObject    gameover;
 	public    GameObject    Pause_panel;
@@ -11,7 +11,7 @@ public class Cs_ButtonMgr : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		gd = GameObject.Find("GameData").GetComponent("Cs_GameData") as Cs_GameData;
+		gd = GameObject.Find("GameData").GetComponent("GameData") as GameData;
 	}
 	
 	// Update is called once per frame
@@ -28,22 +28,22 @@ public class Cs_ButtonMgr : MonoBehaviour {
 	
 	public void NextGame()
 	{
-		Cs_GameData.Gameinit();
+		GameData.Gameinit();
 		
-		gd.NextStage();
+		GameData.NextStage();
 		Application.LoadLevel("main"); 
 	}
 	
 	public void OnclickPlus()
 	{
-		Cs_GameData.addmode = true;
+		GameData.addmode = true;
 	
 	}
 	
 	public void OnclickMinus()
 	{
 		
-		Cs_GameData.addmode = false;
+		GameData.addmode = false;
 		
 	}
 	
@@ -56,7 +56,7 @@ public class Cs_ButtonMgr : MonoBehaviour {
 	public void OnclickPause()
 	{
 		// Pause and undo work only while the state is START.
-		if(Cs_GameData.gamestate != Cs_GameData.STATE.START) return;
+		if(GameData.gamestate != STATE.START) return;
 		Pause_panel.SetActive(true);
 		// Time stays frozen until Resume or Menu sets timeScale back to 1.
 		Time.timeScale = 0;
@@ -65,7 +65,7 @@ public class Cs_ButtonMgr : MonoBehaviour {
 	
 	public void OnclickUndo()
 	{
-		if(Cs_GameData.gamestate != Cs_GameData.STATE.START) return;
+		if(GameData.gamestate != STATE.START) return;
 		gd.UndoCube();
 	}
 	
@@ -99,7 +99,7 @@ public class Cs_ButtonMgr : MonoBehaviour {
 		
 		gd.ReStart();
 		
-		Cs_GameData.Gameinit();
+		GameData.Gameinit();
 		
 		gd.CurStage();
 		

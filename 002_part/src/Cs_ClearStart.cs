@@ -12,7 +12,7 @@ public class Cs_ClearStart : MonoBehaviour {
 	public UILabel stagebonus_score, timebonus_score, oneshotbonus_score, total_score, nohint_score;
 	public UISprite image_01, image_02, image_03, image_04, image_05;
 	private Cs_LevelMgr levelmgr;
-	private Cs_GameData gd;
+	private GameData gd;
 	private int stagescore, timescore, oneshotscore, nohintscore, curstage, curlevel, starscore;
 	private UISprite[] star = new UISprite[5];
 	/// <summary>
@@ -26,17 +26,17 @@ public class Cs_ClearStart : MonoBehaviour {
 	levelmgr = Cs_LevelMgr.getInstance ();
 	curlevel = levelmgr.getCurLevel ();
 	curstage = levelmgr.getTargetStage ();
-	gd = GameObject.Find ("GameData").GetComponent("Cs_GameData") as Cs_GameData;
+	gd = GameObject.Find ("GameData").GetComponent("GameData") as GameData;
 	
 	// Stage, one-shot and no-hint bonuses scale with the stage number; the time bonus scales with
 	// the seconds left.
 	int score_temp = levelmgr.getStageBonus() * curstage +
 		levelmgr.getTimerBonus() * gd.getRemainTime ();
 		
-		if(Cs_GameData.oneshot){
+		if(GameData.oneshot){
 			score_temp += levelmgr.getOneshotBonus() * curstage;
 		}
-		if(Cs_GameData.NoHint){
+		if(GameData.NoHint){
 			score_temp += levelmgr.getNoHintBonus() * curstage;
 		}
 	
@@ -97,14 +97,14 @@ public class Cs_ClearStart : MonoBehaviour {
 		}
 	}
 	private void cal_OneShotBonusAndNohint(){
-		Debug.Log ("Cs_GameData.oneshot:" + Cs_GameData.oneshot);
-		if(Cs_GameData.oneshot)
+		Debug.Log ("GameData.oneshot:" + GameData.oneshot);
+		if(GameData.oneshot)
 		{
 			oneshotbonus_score.text = (levelmgr.getOneshotBonus () * curstage) + "";
 			oneshotscore = levelmgr.getOneshotBonus () * curstage;
 		Debug.Log ("oneshotscore:" + oneshotscore);
 		}
-		if(Cs_GameData.NoHint){
+		if(GameData.NoHint){
 			nohint_score.text = (levelmgr.getNoHintBonus() * curstage) + "";
 			nohintscore = levelmgr.getNoHintBonus() * curstage;
 		}

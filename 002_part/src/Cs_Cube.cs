@@ -39,7 +39,7 @@ public class Cs_Cube : MonoBehaviour {
 	void Update () {
 		// isStart makes the cube copy and ground effect spawn only once, on the first frame in
 		// STATE.START.
-		if(Cs_GameData.gamestate == Cs_GameData.STATE.START && isStart == false){
+		if(GameData.gamestate == STATE.START && isStart == false){
 			GameObject tmp = Instantiate(cube, 
 				new Vector3(cube.transform.position.x-1, cube.transform.position.y-1, cube.transform.position.z), 
 				cube.transform.rotation) as GameObject;

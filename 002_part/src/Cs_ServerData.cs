@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Cs_ServerData : MonoBehaviour {
 
-	private Cs_ServerDTO serverDTO;
+	private Cs_CubeManager serverDTO;
 	
 	// Use this for initialization
 	void Start () {
 		
 		Debug.Log ("init PlayerPrefs:" + PlayerPrefs.GetString ("UserSeq"));
 		
-		serverDTO = Cs_ServerDTO.Instance ();
+		serverDTO = Cs_CubeManager.getInstance ();
 		// A player id is requested only when none is stored yet, so later launches reuse the saved
 		// one.
 		if (PlayerPrefs.GetString ("UserSeq") == null || PlayerPrefs.GetString ("UserSeq") == string.Empty) {

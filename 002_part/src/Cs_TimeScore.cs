@@ -30,7 +30,7 @@ public class Cs_TimeScore : MonoBehaviour
 	void Update ()
 	{
 		// The bar only drains while the game state is START.
-		if(Cs_GameData.gamestate != Cs_GameData.STATE.START)
+		if(GameData.gamestate != STATE.START)
 			return;
 		
 		// Shrinks by speed per second, so a width of 1 at speed 0.1 empties in 10 seconds.

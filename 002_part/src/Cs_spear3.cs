@@ -38,7 +38,7 @@ public class Cs_spear3 : MonoBehaviour {
 			Cs_GameData3.correct_num = Cs_GameData3.correct_num+1;
 			if(Cs_GameData3.correct_num == Cs_GameData3.correct_count)  //다맞추면 클리어
 			{		
-				Cs_GameData3.gamestate = Cs_GameData3.STATE.CLEAR;
+				Cs_GameData3.gamestate = STATE.CLEAR;
 				gd.setScore();
 				gd.clearStart();
 				// Fraction of time left in 0–1, e.g. 27 of 30 seconds gives 0.9, which scores 90
