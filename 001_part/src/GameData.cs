@@ -26,8 +26,7 @@ public class GameData : MonoBehaviour
 
 		public int distance = 6;
 		/// <summary>
-		/// The order matters: Start picks with Random.Range(0, 5), which for integers excludes 5,
-		/// so picks come only from the first five entries.
+		/// Start picks with Random.Range(0, 6), which for integers excludes 6, so from all six entries.
 		/// </summary>
 		public static string[] direction = new string[]{ "x", "y", "z", "-x", "-y", "-z" };
 		public static int curstage = 1;
@@ -186,16 +185,16 @@ public class GameData : MonoBehaviour
 
 			int curNum = 1;
 			//prevdirection
-			string prevdir = direction [Random.Range (0, 5)];
+			string prevdir = direction [Random.Range (0, 6)];
 
 			while (curNum < correct_count) {
 				int[] curObj = new int[3];
 				int[] new_element = new int[3];
 
-				string new_dir = direction [Random.Range (0, 5)];
+				string new_dir = direction [Random.Range (0, 6)];
 
 				while (prevdir == new_dir)
-					new_dir = direction [Random.Range (0, 5)];
+					new_dir = direction [Random.Range (0, 6)];
 
 				prevdir = new_dir;
 

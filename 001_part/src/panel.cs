@@ -5,6 +5,8 @@ public class panel : MonoBehaviour
 {
 		public GameObject cube;
 		public GameObject MainObject;
+		// The clear screen's object, activated when the answer is judged right.
+		public GameObject ClearScreen;
 		public bool mousepos;
 		public bool mousedraging = false;
 
@@ -42,6 +44,12 @@ public class panel : MonoBehaviour
 
 		// cube_count starts at 1 for the origin cube, so the player adds correct_count - 1 cubes.
 		if (GameData.cube_count >= GameData.correct_count) {
+			return;
+		}
+
+		// In minus mode the click takes the clicked cube away instead.
+		if (!GameData.addmode) {
+			GameData.RemoveCube (cube);
 			return;
 		}
 
@@ -130,6 +138,7 @@ public class panel : MonoBehaviour
 			if (check_correct ()) {
 				Debug.Log ("정답입니다.");
 				GameData.gamestate = STATE.CLEAR;
+				ClearScreen.SetActive (true);
 			} else {
 				Debug.Log ("오답입니다.");
 				GameData.gamestate = STATE.GAMEOVER;
@@ -306,8 +315,8 @@ public class panel : MonoBehaviour
 		int total = 0;
 		object direction = null;
 		
-		// Facings 0-3 turn around y, 4 brings y into x, and 5 flips x and y. Together with the 4
-		// turns, this visits every face.
+		// After facings 0-2 the shape turns around y, after 3 y is brought into x, and after 4 x and y
+		// flip. Together with the 4 turns, this visits every face.
 		for (int j = 0; j < 6; j++) {
 			
 			if (j == 0 || j == 2)
@@ -463,7 +472,6 @@ public class panel : MonoBehaviour
 			case 0:
 			case 1:
 			case 2:
-			case 3:
 				Debug.Log ("x->z 축 변환 +90");
 				
 				//x -> z 축 회전
@@ -478,7 +486,7 @@ public class panel : MonoBehaviour
 				}
 				break;
 				
-			case 4:
+			case 3:
 				Debug.Log ("x->y 축 변환 +90");
 				
 
@@ -492,7 +500,7 @@ public class panel : MonoBehaviour
 				}
 				
 				break;
-			case 5:
+			case 4:
 				Debug.Log ("x->y 축 변환 +180");
 					
 					for (i = 0; i < GameData.mycube.Count; i++) {

@@ -17,9 +17,10 @@ public class Cs_ButtonMgr : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Back (Escape) loads "loadgameEx" in any state, even while paused.
+		// Back (Escape) loads "loadgameEx" in any state; a pause's frozen time is not carried over.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
+			Time.timeScale = 1;
 			Application.LoadLevel("loadgameEx");
 
 		}

@@ -80,16 +80,15 @@ public class Cs_ClearStart : MonoBehaviour {
 	private void cal_TimeScore(){
 		if(timescore < levelmgr.getTimerBonus() * gd.getRemainTime()) {
 			
-			// Steps of 3 below a third of the target, 2 below two thirds, then 1. Because it steps
-			// by 3 or 2, the count can pass the target by a point or two before it stops.
+			// Steps of 3 below a third of the target, 2 below two thirds, then 1, never past the target.
 			if(timescore < levelmgr.getTimerBonus() * gd.getRemainTime() / 3){
-				timescore += 3;
+				timescore = Mathf.Min(timescore + 3, levelmgr.getTimerBonus() * gd.getRemainTime());
 				timebonus_score.text = string.Empty + timescore;
 			} else if(timescore < levelmgr.getTimerBonus() * gd.getRemainTime() / 1.5f){
-				timescore += 2;
+				timescore = Mathf.Min(timescore + 2, levelmgr.getTimerBonus() * gd.getRemainTime());
 				timebonus_score.text = string.Empty + timescore;
 			} else {
-				timescore += 1;
+				timescore = Mathf.Min(timescore + 1, levelmgr.getTimerBonus() * gd.getRemainTime());
 				timebonus_score.text = string.Empty + timescore;
 			}
 		} else {

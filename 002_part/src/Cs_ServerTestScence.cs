@@ -37,20 +37,20 @@ public class Cs_ServerTestScence : MonoBehaviour {
 		
 	}
 	public void OnClickSetTestValue(){
-		// Seeds easy mode with ten cleared stages and scores rising by 10 from stage 1 to 10, for
-		// testing the stage grid.
+		// Seeds easy mode with ten cleared stages and star scores rising by 10 from stage 1 to 10
+		// of level 1, under the keys the stage grid reads.
 		PlayerPrefs.SetString ("Difficulty", "E");
 		PlayerPrefs.SetInt ("EasyClearStage", 10);
-		PlayerPrefs.SetInt ("easy_stage1", 10);
-		PlayerPrefs.SetInt ("easy_stage2", 20);
-		PlayerPrefs.SetInt ("easy_stage3", 30);
-		PlayerPrefs.SetInt ("easy_stage4", 40);
-		PlayerPrefs.SetInt ("easy_stage5", 50);
-		PlayerPrefs.SetInt ("easy_stage6", 60);
-		PlayerPrefs.SetInt ("easy_stage7", 70);
-		PlayerPrefs.SetInt ("easy_stage8", 80);
-		PlayerPrefs.SetInt ("easy_stage9", 90);
-		PlayerPrefs.SetInt ("easy_stage10", 100);
+		PlayerPrefs.SetInt ("starscore1-1", 10);
+		PlayerPrefs.SetInt ("starscore1-2", 20);
+		PlayerPrefs.SetInt ("starscore1-3", 30);
+		PlayerPrefs.SetInt ("starscore1-4", 40);
+		PlayerPrefs.SetInt ("starscore1-5", 50);
+		PlayerPrefs.SetInt ("starscore1-6", 60);
+		PlayerPrefs.SetInt ("starscore1-7", 70);
+		PlayerPrefs.SetInt ("starscore1-8", 80);
+		PlayerPrefs.SetInt ("starscore1-9", 90);
+		PlayerPrefs.SetInt ("starscore1-10", 100);
 		
 	}
 

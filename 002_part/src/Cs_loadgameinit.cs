@@ -79,11 +79,10 @@ public class Cs_loadgameinit : MonoBehaviour {
 				// starscore1-5.
 				int interval = PlayerPrefs.GetInt ("starscore" + curlevel + "-" + (i + 1), 0);
 				Cs_loadgameclick item = _button.GetComponent("Cs_loadgameclick") as Cs_loadgameclick;
-				// Target stage numbers step by 15 per level here, unlike the 30 used for
-				// unlocking, and are based on the cleared level, not the selected one.
-				item.targetstage = (level * 15) + (i+1);
-				item.init ((level * 15) + (i+1), interval);
-				Debug.Log((level * 15) + (i+1) + ", " + interval);
+				// The button starts the stage it unlocks: stage i+1 of the selected level's block of 30.
+				item.targetstage = (selectedLevel-1) * 30 + (i+1);
+				item.init ((selectedLevel-1) * 30 + (i+1), interval);
+				Debug.Log((selectedLevel-1) * 30 + (i+1) + ", " + interval);
 				
 				UIButtonMessage _btn_message = _button.GetComponent("UIButtonMessage") as UIButtonMessage;
 				_btn_message.target = btnMessageTarget;

@@ -77,10 +77,9 @@ public class Cs_loadgameinit2 : MonoBehaviour
                     int starscore = PlayerPrefs.GetInt("GT2_starscore"+curlevel+"-"+(i+1), 0);
 
                     Cs_loadgameclick2 gameclick = game.GetComponent("Cs_loadgameclick2") as Cs_loadgameclick2;
-                    // The target stage uses level*15, while the unlock test uses
-                    // (selectedLevel-1)*30; the two bases differ.
-                    gameclick.init(level*15+i+1, starscore);
-                    Debug.Log(level * 15 + i+1 + ", "+ starscore);
+                    // The button starts the stage it unlocks, on the same base as the unlock test.
+                    gameclick.init((selectedLevel-1)*30+i+1, starscore);
+                    Debug.Log((selectedLevel-1)*30 + i+1 + ", "+ starscore);
 
                     UIButtonMessage btnMsg = game.GetComponent("UIButtonMessage") as UIButtonMessage;
                     btnMsg.target = btnMessageTarget;
