@@ -123,7 +123,7 @@ public static class Program
 	static void Show ()
 	{
 		Console.WriteLine ("== " + Host.scene + (Host.scene.StartsWith ("main") ? "  state " + GameData.gamestate + "  cubes " + GameData.cube_count + "/" + GameData.correct_count : ""));
-		foreach (Host.Control c in Host.controls)
+		foreach (Host.Control c in Host.controls.Distinct ())
 			Console.WriteLine (c.button ? "  [" + c.text.Trim () + "]" : "  " + c.text);
 		string labels = string.Join ("  ", Host.InScene<UILabel> ().Where (l => l.text != "").Select (l => l.name + "=" + l.text));
 		if (labels != "")

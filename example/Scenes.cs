@@ -189,19 +189,18 @@ public static class Scenes
 	static void LevelPicker ()
 	{
 		Cs_SelectLevel select = Add<Cs_SelectLevel> ("SelectLevel");
-		select.viewCamera = Add<UIDraggableCamera> ("DragCamera");
+		select.viewCamera = Magnet ("loadgame1", 6).viewCamera.gameObject.AddComponent<UIDraggableCamera> ();
 		select.lblDeviceInfo = Add<UILabel> ("DeviceInfo");
 		for (int level = 1; level <= 6; level++) {
 			Button ("level" + level, select.gameObject, "OnClickLevel");
 			Host.Find ("level" + level).AddComponent<Cs_Level1StageItem> ().targetLevel = level;
 		}
-		Magnet ("loadgame1", 6);
 	}
 
 	static void StageGrid (string sceneName)
 	{
 		Cs_loadgameinit grid = Add<Cs_loadgameinit> ("StageGrid");
-		grid.viewCamera = Add<UIDraggableCamera> ("DragCamera");
+		grid.viewCamera = Magnet (sceneName, 2).viewCamera.gameObject.AddComponent<UIDraggableCamera> ();
 		grid.levelNum = Add<UILabel> ("LevelNum");
 		grid.opengame = Host.Prefab ("Stage");
 		grid.opengame.AddComponent<UIButtonMessage> ().functionName = "OnOpenStageClick";
@@ -223,6 +222,5 @@ public static class Scenes
 		grid.notStart_panel = Obj ("NotStartPanel");
 		Button ("close", grid.gameObject, "closepanel", grid.notStart_panel);
 		Button ("purchase", grid.gameObject, "purchasegame", grid.notStart_panel);
-		Magnet (sceneName, 2);
 	}
 }

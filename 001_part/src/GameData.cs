@@ -173,6 +173,8 @@ public class GameData : MonoBehaviour
 		/// </summary>
 		void Start ()
 		{
+			// A round reached through Back, the menu or the stage grid starts clean too.
+			Gameinit ();
 			SetstartTime ();
 			int[] posObj = new int[3] ;
 			int[] posObj2 = new int[3] ;

@@ -37,8 +37,16 @@ public class UISlider : MonoBehaviour
 	public Transform foreground;
 }
 
+// While the mouse is held, the camera follows the drag sideways (pixelsPerUnit pixels of drag to one unit).
 public class UIDraggableCamera : MonoBehaviour
 {
+	public float pixelsPerUnit = 400;
+
+	void Update ()
+	{
+		if (Input.GetMouseButton (0))
+			transform.position -= new Vector3 (Input.GetAxis ("Mouse X") / pixelsPerUnit, 0, 0);
+	}
 }
 
 public class UIDragCamera : MonoBehaviour

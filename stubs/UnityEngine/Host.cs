@@ -85,7 +85,7 @@ namespace UnityEngine
 				foreach (Behaviour b in Live ().Where (started.Contains).ToArray ())
 					Call (b, step);
 			controls = new List<Control> ();
-			foreach (Behaviour b in Live ().ToArray ())
+			foreach (Behaviour b in Live ().Where (started.Contains).ToArray ())
 				Call (b, "OnGUI");
 			guiClick = null;
 			Input.EndFrame ();
