@@ -38,11 +38,12 @@ public static class Scenes
 		return Obj (name, parent).AddComponent<T> ();
 	}
 
-	static void Button (string name, GameObject target, string functionName, GameObject parent = null)
+	static GameObject Button (string name, GameObject target, string functionName, GameObject parent = null)
 	{
 		UIButtonMessage button = Add<UIButtonMessage> (name, parent);
 		button.target = target;
 		button.functionName = functionName;
+		return button.gameObject;
 	}
 
 	static UIAtlas[] Atlases ()
@@ -135,9 +136,8 @@ public static class Scenes
 		intro.selfCamera.AddComponent<Camera> ();
 		intro.touchPanel = Add<Cs_HintMove> ("TouchPanel").gameObject;
 		intro.touchPanel.GetComponent<Cs_HintMove> ().target = target;
-		intro.hint_button = Obj ("hint", null, false);
-		intro.hint_button.AddComponent<UIButtonMessage> ().functionName = "ShowHint";
-		intro.hint_button.GetComponent<UIButtonMessage> ().target = target;
+		intro.hint_button = Button ("hint", target, "ShowHint");
+		intro.hint_button.SetActive (false);
 		foreach (string view in new[] { "setFront", "setRight", "setTop", "StartRotation", "StopRotation" })
 			Button (view, target, view);
 		return target;
@@ -191,10 +191,8 @@ public static class Scenes
 		Cs_SelectLevel select = Add<Cs_SelectLevel> ("SelectLevel");
 		select.viewCamera = Magnet ("loadgame1", 6).viewCamera.gameObject.AddComponent<UIDraggableCamera> ();
 		select.lblDeviceInfo = Add<UILabel> ("DeviceInfo");
-		for (int level = 1; level <= 6; level++) {
-			Button ("level" + level, select.gameObject, "OnClickLevel");
-			Host.Find ("level" + level).AddComponent<Cs_Level1StageItem> ().targetLevel = level;
-		}
+		for (int level = 1; level <= 6; level++)
+			Button ("level" + level, select.gameObject, "OnClickLevel").AddComponent<Cs_Level1StageItem> ().targetLevel = level;
 	}
 
 	static void StageGrid (string sceneName)

@@ -7,8 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 		public override string ToString () { return "(" + x.ToString ("0.0") + ", " + y.ToString ("0.0") + ")"; }
 	}
 
@@ -57,15 +55,8 @@ namespace UnityEngine
 			return AngleAxis (y, Vector3.up) * AngleAxis (x, Vector3.right) * AngleAxis (z, Vector3.forward);
 		}
 
+		// The scripts only set it.
 		public Vector3 eulerAngles {
-			get {
-				Vector3 f = this * Vector3.forward, u = this * Vector3.up;
-				float ex = (float)(Math.Asin (Math.Clamp (-f.y, -1, 1)) * 180 / Math.PI);
-				float ey = (float)(Math.Atan2 (f.x, f.z) * 180 / Math.PI);
-				Vector3 u0 = Inverse (Euler (ex, ey, 0)) * u;
-				float ez = (float)(Math.Atan2 (-u0.x, u0.y) * 180 / Math.PI);
-				return new Vector3 ((ex + 360) % 360, (ey + 360) % 360, (ez + 360) % 360);
-			}
 			set { this = Euler (value.x, value.y, value.z); }
 		}
 

@@ -13,12 +13,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public static Object Instantiate (Object original)
-		{
-			GameObject src = (GameObject)original;
-			return Instantiate (original, src.transform.position, src.transform.rotation);
-		}
-
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
 			var map = new Dictionary<Object, Object> ();
@@ -98,8 +92,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -128,7 +120,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
-		public Component GetComponent (Type type) { return components.FirstOrDefault (type.IsInstanceOfType); }
 
 		public Component GetComponent (string type)
 		{
@@ -168,8 +159,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public Component GetComponent (string type) { return gameObject.GetComponent (type); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
-		public void SendMessage (string methodName, object value = null) { gameObject.SendMessage (methodName, value); }
 	}
 
 	public class Behaviour : Component
