@@ -146,14 +146,14 @@ public class ScreenTests
 		G.Target (G.Cells (0, 0, 0, 1, 0, 0));
 		G.Build (G.Cells (0, 0, 0, 0, 1, 0));
 		Host.Frame ();
-		Assert.Equal (100 + 30 + 59 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
+		Assert.Equal (100 + 30 + 60 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("EasyClearStage"));
 		G.Wait (3);
-		Assert.Equal (100 + 30 + 59 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
+		Assert.Equal (100 + 30 + 60 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
 		Assert.True (Host.Find ("ClearPanel").activeSelf);
 		Assert.Equal ("30", G.Get<UILabel> ("StageBonus").text);
 		Assert.Equal ("15", G.Get<UILabel> ("NoHintBonus").text);
-		Assert.Equal ((60 + int.Parse (G.Get<UILabel> ("TimeBonus").text)).ToString (), G.Get<UILabel> ("Total").text);
+		Assert.Equal ("120", G.Get<UILabel> ("Total").text);
 		Assert.Equal (new[] { "fullstar", "fullstar", "halfstar", null }, Enumerable.Range (1, 4).Select (i => G.Get<UISprite> ("Star" + i).spriteName));
 	}
 
@@ -161,11 +161,11 @@ public class ScreenTests
 	public void TheTimeBonusCountStopsAtTheBonus ()
 	{
 		G.Load ("main", 2);
-		G.Get<GameData> ("GameData").maxTime = 3;
+		G.Get<GameData> ("GameData").maxTime = 1;
 		G.Target (G.Cells (0, 0, 0, 1, 0, 0));
 		G.Build (G.Cells (0, 0, 0, 0, 1, 0));
 		G.Wait (0.3f);
-		Assert.Equal ("2", G.Get<UILabel> ("TimeBonus").text);
+		Assert.Equal ("1", G.Get<UILabel> ("TimeBonus").text);
 	}
 
 	[Fact]

@@ -48,7 +48,8 @@ public class GameData : MonoBehaviour
 		public GameObject MainObject;
 		// The round's time limit in seconds.
 		public int maxTime = 60;
-		float startTime;
+		// The clock runs from startTime until the state leaves START; stopTime is its last reading in START.
+		float startTime, stopTime;
 
 		public static void NextStage ()
 		{
@@ -58,15 +59,21 @@ public class GameData : MonoBehaviour
 
 		public void SetstartTime ()
 		{
-			startTime = Time.time;
+			startTime = stopTime = Time.time;
+		}
+
+		void Update ()
+		{
+			if (gamestate == STATE.START)
+				stopTime = Time.time;
 		}
 
 		/// <summary>
-		/// Whole seconds left of the time limit, never below 0.
+		/// Whole seconds left of the time limit, never below 0; they stop once the state leaves START.
 		/// </summary>
 		public int getRemainTime ()
 		{
-			return Mathf.Max (0, (int)(maxTime - (Time.time - startTime)));
+			return Mathf.Max (0, (int)(maxTime - ((gamestate == STATE.START ? Time.time : stopTime) - startTime)));
 		}
 
 		public void ReStart ()
