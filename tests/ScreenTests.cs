@@ -140,21 +140,33 @@ public class ScreenTests
 	public void ClearScreenAddsTheBonusesOnceMarksTheStageCountsUpAndShowsTheStars ()
 	{
 		G.Load ("main", 2);
-		PlayerPrefs.SetInt ("TargetStage", 3);
+		PlayerPrefs.SetInt ("SelectedLevel", 2);
+		PlayerPrefs.SetInt ("TargetStage", 33);
 		PlayerPrefs.SetInt ("starscore", 50);
 		PlayerPrefs.SetInt ("totalscore", 100);
+		G.Wait (6);
+		UICamera.Click (Host.Find ("hint"));
 		G.Target (G.Cells (0, 0, 0, 1, 0, 0));
 		G.Build (G.Cells (0, 0, 0, 0, 1, 0));
 		Host.Frame ();
-		Assert.Equal (100 + 30 + 60 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
-		Assert.Equal (3, PlayerPrefs.GetInt ("EasyClearStage"));
+		Assert.Equal (100 + 330 + 53 + 165, PlayerPrefs.GetInt ("totalscore"));
+		Assert.Equal (33, PlayerPrefs.GetInt ("EasyClearStage"));
 		G.Wait (3);
-		Assert.Equal (100 + 30 + 60 + 15 + 15, PlayerPrefs.GetInt ("totalscore"));
+		Assert.Equal (100 + 330 + 53 + 165, PlayerPrefs.GetInt ("totalscore"));
 		Assert.True (Host.Find ("ClearPanel").activeSelf);
-		Assert.Equal ("30", G.Get<UILabel> ("StageBonus").text);
-		Assert.Equal ("15", G.Get<UILabel> ("NoHintBonus").text);
-		Assert.Equal ("120", G.Get<UILabel> ("Total").text);
+		Assert.Equal ("330", G.Get<UILabel> ("StageBonus").text);
+		Assert.Equal ("", G.Get<UILabel> ("NoHintBonus").text);
+		Assert.Equal ("548", G.Get<UILabel> ("Total").text);
 		Assert.Equal (new[] { "fullstar", "fullstar", "halfstar", null }, Enumerable.Range (1, 4).Select (i => G.Get<UISprite> ("Star" + i).spriteName));
+		// NEXT brings the no-hint bonus back.
+		G.GUI ("NEXT");
+		Host.Frame ();
+		G.Get<GameData> ("GameData").maxTime = 10;
+		G.Wait (5);
+		G.Target (G.Cells (0, 0, 0, 1, 0, 0, 2, 0, 0));
+		G.Build (G.Cells (0, 0, 0, 1, 0, 0, 2, 0, 0));
+		Host.Frame ();
+		Assert.Equal (648 + 330 + 4 + 165 + 165, PlayerPrefs.GetInt ("totalscore"));
 	}
 
 	[Fact]

@@ -55,6 +55,7 @@ public class GameData : MonoBehaviour
 		{
 			correct_count++;
 			oneshot = true;
+			NoHint = true;
 		}
 
 		public void SetstartTime ()

@@ -146,5 +146,6 @@ public class Cs_Correct_rotation : MonoBehaviour {
   }
 	public void ShowHint(){
     Debug.Log("show hint");
+    GameData.NoHint = false;
   }
 }
