@@ -27,7 +27,7 @@ public class PickerTests
 		return Host.InScene<Cs_loadgameclick> ().Select (c => c.targetstage).ToArray ();
 	}
 
-	static string[] Stars (Cs_loadgameclick button)
+	internal static string[] Stars (Cs_loadgameclick button)
 	{
 		return new[] { button.image_01, button.image_02, button.image_03, button.image_04, button.image_05 }.Select (s => s.spriteName).ToArray ();
 	}

@@ -136,13 +136,14 @@ public class ScreenTests
 		Assert.Equal (1, Time.timeScale);
 	}
 
+	static string[] ClearStars () { return Enumerable.Range (1, 5).Select (i => G.Get<UISprite> ("Star" + i).spriteName).ToArray (); }
+
 	[Fact]
 	public void ClearScreenAddsTheBonusesOnceMarksTheStageCountsUpAndShowsTheStars ()
 	{
 		G.Load ("main", 2);
 		PlayerPrefs.SetInt ("SelectedLevel", 2);
 		PlayerPrefs.SetInt ("TargetStage", 33);
-		PlayerPrefs.SetInt ("starscore", 50);
 		PlayerPrefs.SetInt ("totalscore", 100);
 		G.Wait (6);
 		UICamera.Click (Host.Find ("hint"));
@@ -157,8 +158,8 @@ public class ScreenTests
 		Assert.Equal ("330", G.Get<UILabel> ("StageBonus").text);
 		Assert.Equal ("", G.Get<UILabel> ("NoHintBonus").text);
 		Assert.Equal ("548", G.Get<UILabel> ("Total").text);
-		Assert.Equal (new[] { "fullstar", "fullstar", "halfstar", null }, Enumerable.Range (1, 4).Select (i => G.Get<UISprite> ("Star" + i).spriteName));
-		// NEXT brings the no-hint bonus back.
+		Assert.Equal (new[] { "fullstar", "fullstar", "fullstar", "fullstar", "halfstar" }, ClearStars ());
+		// NEXT brings the no-hint bonus back; a slower clear of the same stage shows its own stars, the grid the best.
 		G.GUI ("NEXT");
 		Host.Frame ();
 		G.Get<GameData> ("GameData").maxTime = 10;
@@ -167,6 +168,11 @@ public class ScreenTests
 		G.Build (G.Cells (0, 0, 0, 1, 0, 0, 2, 0, 0));
 		Host.Frame ();
 		Assert.Equal (648 + 330 + 4 + 165 + 165, PlayerPrefs.GetInt ("totalscore"));
+		Assert.Equal (new[] { "fullstar", "fullstar", null, null, null }, ClearStars ());
+		Host.Key (KeyCode.Escape);
+		G.Wait (0.1f);
+		Assert.Equal (new[] { "favorites_selected", "favorites_selected", "favorites_selected", "favorites_selected", "favorites_selected_50" },
+			PickerTests.Stars (Host.InScene<Cs_loadgameclick> ().Single (c => c.targetstage == 33)));
 	}
 
 	[Fact]

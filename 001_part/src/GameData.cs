@@ -93,6 +93,20 @@ public class GameData : MonoBehaviour
 			PlayerPrefs.SetInt ("totalscore", getTotalScore () + score);
 		}
 
+		/// <summary>
+		/// Stars for the cleared stage, 10 for each tenth of the time limit left or begun: the latest under
+		/// "starscore", the best under "starscore<level>-<stage on its grid>".
+		/// </summary>
+		public void setStarScore ()
+		{
+			int score = (getRemainTime () * 10 + maxTime - 1) / maxTime * 10;
+			Cs_LevelMgr levelmgr = Cs_LevelMgr.getInstance ();
+			string key = "starscore" + levelmgr.getCurLevel () + "-" + (levelmgr.getTargetStage () - (levelmgr.getCurLevel () - 1) * 30);
+			PlayerPrefs.SetInt ("starscore", score);
+			if (PlayerPrefs.GetInt (key, 0) < score)
+				PlayerPrefs.SetInt (key, score);
+		}
+
 		public int getTotalScore ()
 		{
 			return PlayerPrefs.GetInt ("totalscore", 0);

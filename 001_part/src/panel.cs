@@ -138,6 +138,7 @@ public class panel : MonoBehaviour
 			if (check_correct ()) {
 				Debug.Log ("정답입니다.");
 				GameData.gamestate = STATE.CLEAR;
+				GameObject.Find ("GameData").GetComponent<GameData> ().setStarScore ();
 				ClearScreen.SetActive (true);
 			} else {
 				Debug.Log ("오답입니다.");
