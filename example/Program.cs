@@ -122,20 +122,31 @@ public static class Program
 
 	static void Show ()
 	{
+		if (Host.openedUrl != null)
+			Console.WriteLine ("opened " + Host.openedUrl);
+		Host.openedUrl = null;
 		Console.WriteLine ("== " + Host.scene + (Host.scene.StartsWith ("main") ? "  state " + GameData.gamestate + "  cubes " + GameData.cube_count + "/" + GameData.correct_count : ""));
 		foreach (Host.Control c in Host.controls.Distinct ())
 			Console.WriteLine (c.button ? "  [" + c.text.Trim () + "]" : "  " + c.text);
 		string labels = string.Join ("  ", Host.InScene<UILabel> ().Where (l => l.text != "").Select (l => l.name + "=" + l.text));
 		if (labels != "")
 			Console.WriteLine ("  labels: " + labels);
+		foreach (Cs_ClearStart c in Host.InScene<Cs_ClearStart> ())
+			Console.WriteLine ("  stars: " + Stars (c.image_01, c.image_02, c.image_03, c.image_04, c.image_05));
 		string buttons = string.Join (" ", Host.InScene<UIButtonMessage> ().Where (b => b.GetComponent<Cs_loadgameclick> () == null).Select (b => b.name));
 		if (buttons != "")
 			Console.WriteLine ("  buttons: " + buttons);
-		string stages = string.Join (" ", Host.InScene<Cs_loadgameclick> ().Select (s => s.targetstage));
+		string stages = string.Join (" ", Host.InScene<Cs_loadgameclick> ().Select (s => s.targetstage + ":" + Stars (s.image_01, s.image_02, s.image_03, s.image_04, s.image_05)));
 		if (stages != "")
-			Console.WriteLine ("  open stages: " + stages);
+			Console.WriteLine ("  open stages (stars): " + stages);
 		Cubes ("target", Host.InScene<spear> ().Select (s => s.x + "," + s.y + "," + s.z));
 		Cubes ("yours", Host.InScene<SubCube> ().Select (s => s.x + "," + s.y + "," + s.z));
+	}
+
+	// Full stars count 1, half stars 0.5.
+	static string Stars (params UISprite[] stars)
+	{
+		return stars.Sum (s => s.spriteName == null ? 0 : s.spriteName == "halfstar" || s.spriteName.EndsWith ("_50") ? 0.5f : 1).ToString (CultureInfo.InvariantCulture);
 	}
 
 	static void Cubes (string whose, System.Collections.Generic.IEnumerable<string> cells)
