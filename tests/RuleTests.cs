@@ -24,7 +24,7 @@ public class RuleTests
 			PlayerPrefs.SetInt ("starscore", score);
 			Host.Find ("ClearScreen").SetActive (true);
 			Host.Frame ();
-			Assert.Equal (expected, Enumerable.Range (1, 5).Select (i => G.Get<UISprite> ("Star" + i).spriteName).Select (n => n == null ? null : n == "halfstar" ? "H" : "F"));
+			Assert.Equal (expected, ScreenTests.ClearStars ().Select (n => n == null ? null : n == "halfstar" ? "H" : "F"));
 		}
 	}
 

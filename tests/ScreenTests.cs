@@ -136,7 +136,7 @@ public class ScreenTests
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	static string[] ClearStars () { return Enumerable.Range (1, 5).Select (i => G.Get<UISprite> ("Star" + i).spriteName).ToArray (); }
+	internal static string[] ClearStars () { return Enumerable.Range (1, 5).Select (i => G.Get<UISprite> ("Star" + i).spriteName).ToArray (); }
 
 	[Fact]
 	public void ClearScreenAddsTheBonusesOnceMarksTheStageCountsUpAndShowsTheStars ()

@@ -100,8 +100,8 @@ public class GameData : MonoBehaviour
 		public void setStarScore ()
 		{
 			int score = (getRemainTime () * 10 + maxTime - 1) / maxTime * 10;
-			Cs_LevelMgr levelmgr = Cs_LevelMgr.getInstance ();
-			string key = "starscore" + levelmgr.getCurLevel () + "-" + (levelmgr.getTargetStage () - (levelmgr.getCurLevel () - 1) * 30);
+			int level = Cs_LevelMgr.getInstance ().getCurLevel ();
+			string key = "starscore" + level + "-" + (Cs_LevelMgr.getInstance ().getTargetStage () - (level - 1) * 30);
 			PlayerPrefs.SetInt ("starscore", score);
 			if (PlayerPrefs.GetInt (key, 0) < score)
 				PlayerPrefs.SetInt (key, score);
