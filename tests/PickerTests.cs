@@ -76,10 +76,13 @@ public class PickerTests
 		Grid (5, 1, 30);
 		Cs_loadgameclick button = Host.InScene<Cs_loadgameclick> ().Single (c => c.targetstage == 2);
 		Assert.Equal (new[] { "favorites_selected", "favorites_selected_50", null, null, null }, Stars (button));
+		GameData.gamestate = STATE.CLEAR;
 		Host.Press (button.gameObject);
 		Host.Frame ();
 		Assert.Equal (2, PlayerPrefs.GetInt ("TargetStage"));
 		Assert.Equal ("main", Host.scene);
+		Host.Frame ();
+		Assert.Equal (STATE.START, GameData.gamestate);
 	}
 
 	[Fact]
