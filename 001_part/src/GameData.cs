@@ -197,7 +197,7 @@ public class GameData : MonoBehaviour
 		{
 			// A round reached through Back, the menu or the stage grid starts clean too.
 			Gameinit ();
-			gamestate = STATE.START;
+			CurStage ();
 			SetstartTime ();
 			int[] posObj = new int[3] ;
 			int[] posObj2 = new int[3] ;
