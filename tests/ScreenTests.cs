@@ -65,6 +65,8 @@ public class ScreenTests
 			Assert.False (GameData.pause);
 			Assert.Equal (1, Time.timeScale);
 		}
+		Host.Frame ();
+		Assert.Equal ("menu", Host.scene);
 	}
 
 	[Fact]

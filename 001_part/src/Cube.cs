@@ -70,6 +70,7 @@ public class Cube : MonoBehaviour
 			} else if (GUI.Button (new Rect (Screen.width * 0.5f - 50, Screen.height * 0.5f + 90, 100, 40), "EXIT")) {
 					GameData.pause= false;
 					Time.timeScale = 1;
+					Application.LoadLevel ("menu");
 				}
 			
 				}
