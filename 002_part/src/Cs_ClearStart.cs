@@ -131,7 +131,7 @@ public class Cs_ClearStart : MonoBehaviour {
 				if(i > (starscore - 1) / 20){
 					break;
 				}
-				if(i == starscore / 20 && starscore % 20 > 1 && starscore % 20 <= 10){
+				if(i == starscore / 20 && starscore % 20 > 0 && starscore % 20 <= 10){
 					star[i].spriteName = "halfstar";
 				} else {
 					star[i].spriteName = "fullstar";

@@ -55,7 +55,7 @@ public class Cs_loadgameclick : MonoBehaviour {
 					break;
 				
 				
-				if(i == score/20 && score%20 > 1 && score%20 <= 10){
+				if(i == score/20 && score%20 > 0 && score%20 <= 10){
 					images[i].spriteName = "favorites_selected_50";
 				}else{
 					images[i].spriteName = "favorites_selected";
