@@ -125,7 +125,7 @@ public class Cs_ClearStart : MonoBehaviour {
 		star[4] = image_05;
 		
 		if(starscore > 0){
-			for(int i = 0; i < 5; i++){
+			for(int i = 0; i < star.Length; i++){
 				// Each star covers 20 points; stars past index (starscore-1)/20 stay as set.
 				// Example: 50 gives full, full, then star 2 is half because 50 % 20 = 10.
 				if(i > (starscore - 1) / 20){

@@ -47,7 +47,7 @@ public class Cs_loadgameclick : MonoBehaviour {
 		// Each 20 points fills one star, up to five. Score 50 fills stars 0 and 1 and makes star 2
 		// a half star, since 50%20 is 10. Score 40 fills stars 0 and 1, with no half star.
 		if(score > 0){
-			for(int i=0; i<5; i++){
+			for(int i=0; i<images.Length; i++){
 				
 				// Stops after the last star the score reaches; (score-1)/20 keeps exact multiples
 				// of 20 from lighting an extra star.

@@ -26,7 +26,7 @@ public class GameData : MonoBehaviour
 
 		public int distance = 6;
 		/// <summary>
-		/// Start picks with Random.Range(0, 6), which for integers excludes 6, so from all six entries.
+		/// Start picks from all six with Random.Range(0, direction.Length), whose integer form excludes the bound.
 		/// </summary>
 		public static string[] direction = new string[]{ "x", "y", "z", "-x", "-y", "-z" };
 		public static int curstage = 1;
@@ -210,16 +210,16 @@ public class GameData : MonoBehaviour
 
 			int curNum = 1;
 			//prevdirection
-			string prevdir = direction [Random.Range (0, 6)];
+			string prevdir = direction [Random.Range (0, direction.Length)];
 
 			while (curNum < correct_count) {
 				int[] curObj = new int[3];
 				int[] new_element = new int[3];
 
-				string new_dir = direction [Random.Range (0, 6)];
+				string new_dir = direction [Random.Range (0, direction.Length)];
 
 				while (prevdir == new_dir)
-					new_dir = direction [Random.Range (0, 6)];
+					new_dir = direction [Random.Range (0, direction.Length)];
 
 				prevdir = new_dir;
 
