@@ -56,31 +56,31 @@ public class Cs_DageStageMagnet : MonoBehaviour {
 			if(isMove == true){				
         		// Nearest slot index in sprite space, clamped to 0..stageMax-1. Example: x*scale =
         		// 220 with baseLeft 75 gives (220-75)/145 = 1.
-        		float a = Mathf.Round((viewCamera.transform.position.x*scale - baseLeft)/spaceWidth);
-				if(a<0)a = 0;
-        		else if(a >= stageMax) a = stageMax -1;  // change stage max
+        		float slot = Mathf.Round((viewCamera.transform.position.x*scale - baseLeft)/spaceWidth);
+				if(slot<0)slot = 0;
+        		else if(slot >= stageMax) slot = stageMax -1;  // change stage max
 
-				float target = (a *spaceWidth+ baseLeft)/scale;
+				float target = (slot *spaceWidth+ baseLeft)/scale;
 				float dist = Mathf.Abs(viewCamera.transform.position.x - target);
 	
 				// Within 0.015 the camera snaps onto the slot and that slot becomes the new
 				// starting point.
 				if(dist < 0.015){
 					viewCamera.transform.position = new Vector3(target , viewCamera.transform.position.y, 0);
-					stageOld = a;
+					stageOld = slot;
 					isMove = false;
 
 				}else{
 					// A swipe over 100 pixels that has not yet left the starting slot moves one
 					// slot the other way from the finger.
-					if(stageOld == a && Mathf.Abs(CurrPoint - PrevPoint) > 100){
-						if(CurrPoint < PrevPoint) a++;
-						else if(CurrPoint > PrevPoint) a--;
+					if(stageOld == slot && Mathf.Abs(CurrPoint - PrevPoint) > 100){
+						if(CurrPoint < PrevPoint) slot++;
+						else if(CurrPoint > PrevPoint) slot--;
 						
-						if(a<0)a = 0;
-       				 	else if(a >= stageMax) a = stageMax -1;  // change stage max
+						if(slot<0)slot = 0;
+       				 	else if(slot >= stageMax) slot = stageMax -1;  // change stage max
 						
-						 target = (a *spaceWidth+ baseLeft)/scale;
+						 target = (slot *spaceWidth+ baseLeft)/scale;
 					}
 					
 				if(viewCamera.transform.position.x > target){
@@ -88,15 +88,15 @@ public class Cs_DageStageMagnet : MonoBehaviour {
 					if(this.SceneName == "loadgame1"){
 						// The atlas is picked by slot index, so lvlatlas needs at least stageMax
 						// entries in this scene.
-						mainSprite.atlas = lvlatlas[(int)a];
-        				mainSprite.spriteName = "bg"+ (a+1);
+						mainSprite.atlas = lvlatlas[(int)slot];
+        				mainSprite.spriteName = "bg"+ (slot+1);
 					}
 				} 
 				else{
 					viewCamera.transform.Translate(Vector3.right * Time.deltaTime * 0.7f);
 					if(this.SceneName == "loadgame1"){
-						mainSprite.atlas = lvlatlas[(int)a];
-        				mainSprite.spriteName = "bg"+ (a+1);
+						mainSprite.atlas = lvlatlas[(int)slot];
+        				mainSprite.spriteName = "bg"+ (slot+1);
 					}
 				}
 					

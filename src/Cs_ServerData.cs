@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class Cs_ServerData : MonoBehaviour {
 
-	private Cs_CubeManager serverDTO;
+	private Cs_CubeManager cubeMng;
 	
 	// Use this for initialization
 	void Start () {
 		
 		Debug.Log ("init PlayerPrefs:" + PlayerPrefs.GetString ("UserSeq"));
 		
-		serverDTO = Cs_CubeManager.getInstance ();
+		cubeMng = Cs_CubeManager.getInstance ();
 		// A player id is requested only when none is stored yet, so later launches reuse the saved
 		// one.
 		if (PlayerPrefs.GetString ("UserSeq") == null || PlayerPrefs.GetString ("UserSeq") == string.Empty) {
-			if(serverDTO != null) {
-				WWWResult wwwresult = serverDTO.POSTJson("user", "getid", null);
+			if(cubeMng != null) {
+				WWWResult wwwresult = cubeMng.POSTJson("user", "getid", null);
 				// The id comes back as a long and is stored as a decimal string under UserSeq.
 				long id = (long)wwwresult.data["id"];
 				PlayerPrefs.SetString ("UserSeq", id.ToString());

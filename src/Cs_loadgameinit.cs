@@ -57,7 +57,7 @@ public class Cs_loadgameinit : MonoBehaviour {
 		if(level < selectedLevel){
 			firstopen = false;
 		}
-		UnityEngine.Debug.Log("clearstage:"+clearstage);
+		Debug.Log("clearstage:"+clearstage);
 
 		GameObject _button = null;
 		float w_interval =0.13f;
@@ -77,12 +77,12 @@ public class Cs_loadgameinit : MonoBehaviour {
 				string strdif = Cs_CubeManager.getFullDifficultyStr(difficulty);
 				// Star score key uses curlevel and the stage number within the block, for example
 				// starscore1-5.
-				int interval = PlayerPrefs.GetInt ("starscore" + curlevel + "-" + (i + 1), 0);
+				int starscore = PlayerPrefs.GetInt ("starscore" + curlevel + "-" + (i + 1), 0);
 				Cs_loadgameclick item = _button.GetComponent("Cs_loadgameclick") as Cs_loadgameclick;
 				// The button starts the stage it unlocks: stage i+1 of the selected level's block of 30.
 				item.targetstage = (selectedLevel-1) * 30 + (i+1);
-				item.init ((selectedLevel-1) * 30 + (i+1), interval);
-				Debug.Log((selectedLevel-1) * 30 + (i+1) + ", " + interval);
+				item.init ((selectedLevel-1) * 30 + (i+1), starscore);
+				Debug.Log((selectedLevel-1) * 30 + (i+1) + ", " + starscore);
 				
 				UIButtonMessage _btn_message = _button.GetComponent("UIButtonMessage") as UIButtonMessage;
 				_btn_message.target = btnMessageTarget;
