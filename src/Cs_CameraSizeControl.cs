@@ -6,15 +6,9 @@ public class Cs_CameraSizeControl : MonoBehaviour {
 	void Awake () {
 		camera.orthographic = true;
 		// Only widths 480 to 799 get size 2; others keep the existing size.
-		if(Screen.width<480)
-		{
-		}
-		else if(Screen.width >= 480 && Screen.width < 800)
+		if(Screen.width >= 480 && Screen.width < 800)
 		{
 			camera.orthographicSize =2f;
-		}
-		else
-		{
 		}
 	}
 	

@@ -137,8 +137,8 @@ public class Cs_Correct_rotation : MonoBehaviour {
         this.allStop = false;
 		// Rotating around its own position spins the cube in place, 120 degrees per second about
 		// each axis.
-		base.transform.RotateAround(new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z), Vector3.up, Time.deltaTime * 120); 			
-		base.transform.RotateAround(new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z), Vector3.left, Time.deltaTime * 120);    
+		transform.RotateAround(transform.position, Vector3.up, Time.deltaTime * 120); 			
+		transform.RotateAround(transform.position, Vector3.left, Time.deltaTime * 120);    
     }
 	
 	public void TouchStart(){

@@ -90,8 +90,8 @@ public class Cs_Cube : MonoBehaviour {
 		// reset, so each frame uses only that frame's movement.
 		xDeg=-(Input.GetTouch(0).position.x - PrevPoint.x);
 		yDeg=Input.GetTouch(0).position.y - PrevPoint.y;
-		base.transform.RotateAround(Vector3.right, yDeg * Time.deltaTime * speed);
-        base.transform.RotateAround(Vector3.up, xDeg * Time.deltaTime * speed);
+		transform.RotateAround(Vector3.right, yDeg * Time.deltaTime * speed);
+        transform.RotateAround(Vector3.up, xDeg * Time.deltaTime * speed);
 		
 		PrevPoint = Input.GetTouch(0).position;
 		
@@ -105,8 +105,8 @@ public class Cs_Cube : MonoBehaviour {
 		// release clears them.
 		xDeg -= Input.GetAxis("Mouse X") * pc_speed * friction;
 		yDeg += Input.GetAxis("Mouse Y") * pc_speed * friction;
-		base.transform.RotateAround(Vector3.right, yDeg * Time.deltaTime * mobile_speed);
-        base.transform.RotateAround(Vector3.up, xDeg * Time.deltaTime * mobile_speed);
+		transform.RotateAround(Vector3.right, yDeg * Time.deltaTime * mobile_speed);
+        transform.RotateAround(Vector3.up, xDeg * Time.deltaTime * mobile_speed);
 	}
   
   	private void InputUp_Check(){

@@ -10,7 +10,7 @@ public class Cs_CubeRotation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Spins about its own Y axis at rot_velocity degrees per second.
-		transform.Rotate(new Vector3(0 ,(Vector3.up*Time.deltaTime).y*rot_velocity,0),Space.Self);
+		transform.Rotate(new Vector3(0, Time.deltaTime*rot_velocity, 0),Space.Self);
 			
 	}
 }

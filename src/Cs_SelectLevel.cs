@@ -20,11 +20,6 @@ public class Cs_SelectLevel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject _button = null;
-		float interval = 0.6f;
-		float firstposY = 2.7f;
-		float scale = 1f;
-
 	}
 	
 	// Update is called once per frame

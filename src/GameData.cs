@@ -213,9 +213,6 @@ public class GameData : MonoBehaviour
 			string prevdir = direction [Random.Range (0, direction.Length)];
 
 			while (curNum < correct_count) {
-				int[] curObj = new int[3];
-				int[] new_element = new int[3];
-
 				string new_dir = direction [Random.Range (0, direction.Length)];
 
 				while (prevdir == new_dir)
@@ -252,7 +249,7 @@ public class GameData : MonoBehaviour
 
 				//curObj hardcopy; 
 
-				curObj = new int[]{ prevObj [0], prevObj [1], prevObj [2] };
+				int[] curObj = new int[]{ prevObj [0], prevObj [1], prevObj [2] };
 
 				// On a duplicate, prevObj has already moved, so the walk continues from that
 				// occupied cell without adding a cube; curNum does not advance, and the loop
@@ -300,8 +297,7 @@ public class GameData : MonoBehaviour
 
 				clone.transform.parent = Correct_Object.transform;
 
-				spear controller = null;
-				controller = (spear)clone.GetComponent ("spear");
+				spear controller = (spear)clone.GetComponent ("spear");
 
 				controller.x = curObj [0];
 				controller.y = curObj [1];

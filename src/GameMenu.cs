@@ -4,14 +4,6 @@ using UnityEngine;
 public class GameMenu : MonoBehaviour
 {
 
-	// Use this for initialization
-	public GameMenu ()
-	{
-		
-
-
-	}
-	
 	/// <summary>
 	/// The scene loads on the next frame, so the gamestate assignment after LoadLevel still runs
 	/// first.

@@ -10,14 +10,6 @@ public class panel : MonoBehaviour
 		public bool mousepos;
 		public bool mousedraging = false;
 
-	// Use this for initialization
-	public panel ()
-	{
-		
-
-
-	}
-
 	void Start ()
 	{
 		// Seeds clicktime so the first release has a valid reference.
@@ -56,7 +48,7 @@ public class panel : MonoBehaviour
 
 		int[] posCube = new int[3];
 
-		GameObject clone = (GameObject)Instantiate (this.cube, new Vector3 (cube.transform.position.x, cube.transform.position.y, cube.transform.position.z), cube.transform.rotation);
+		GameObject clone = (GameObject)Instantiate (this.cube, cube.transform.position, cube.transform.rotation);
 		SubCube controller = (SubCube)clone.GetComponent ("SubCube");
 		int x = controller.x;
 		int y = controller.y;
@@ -222,7 +214,7 @@ public class panel : MonoBehaviour
 		for (i = 0; i < GameData.mycube.Count; ++i) {
 			temp = (int[])GameData.mycube [i];
 			if (temp [0] >= my_max_cube [0] && temp [1] >= my_max_cube [1] && temp [2] >= my_max_cube [2]) {
-				my_max_cube = (int[])GameData.mycube [i];
+				my_max_cube = temp;
 			}
 		}
 		
@@ -246,7 +238,7 @@ public class panel : MonoBehaviour
 		for (i = 0; i < GameData.mycube.Count; ++i) {
 			temp = (int[])GameData.mycube [i];
 			if (temp [0] >= my_max_cube [0] && temp [1] >= my_max_cube [1] && temp [2] >= my_max_cube [2]) {
-				my_max_cube = (int[])GameData.mycube [i];
+				my_max_cube = temp;
 			}
 		}
 		
@@ -262,7 +254,6 @@ public class panel : MonoBehaviour
 	/// </summary>
 	public virtual bool check_correct ()
 	{
-		bool bb = true;
 		int i = 0;
 
 		for (i = 0; i < GameData.mycube.Count; i++) {
@@ -313,8 +304,7 @@ public class panel : MonoBehaviour
 		}
 		
 
-		int total = 0;
-		object direction = null;
+		string direction = null;
 		
 		// After facings 0-2 the shape turns around y, after 3 y is brought into x, and after 4 x and y
 		// flip. Together with the 4 turns, this visits every face.
@@ -337,7 +327,7 @@ public class panel : MonoBehaviour
 				
 				// The -10 start assumes every coordinate is above -10.
 				int[] my_max_cube = new int[]{ -10, -10, -10 };
-				int[] temp = new int[]{ -10, -10, -10 };
+				int[] s_max_cube = new int[]{ -10, -10, -10 };
 				
 				int[] tp = null;
 				int[] e = null;
@@ -349,12 +339,12 @@ public class panel : MonoBehaviour
 					tp = (int[])GameData.mycube [i];
 					
 					if (tp [0] > my_max_cube [0]) {
-						my_max_cube = (int[])GameData.mycube [i];
+						my_max_cube = tp;
 					} else if (tp [0] == my_max_cube [0]) {
 						if (tp [1] > my_max_cube [1]) {
-							my_max_cube = (int[])GameData.mycube [i];
+							my_max_cube = tp;
 						} else if (tp [1] == my_max_cube [1] && tp [2] >= my_max_cube [2]) {
-							my_max_cube = (int[])GameData.mycube [i];
+							my_max_cube = tp;
 						}
 					}
 				}
@@ -362,13 +352,13 @@ public class panel : MonoBehaviour
 				for (i = 0; i < GameData.cube_array.Count; ++i) {
 					te = (int[])GameData.cube_array [i];
 					
-					if (te [0] > temp [0]) {
-						temp = (int[])GameData.cube_array [i];
-					} else if (te [0] == temp [0]) {
-						if (te [1] > temp [1]) {
-							temp = (int[])GameData.cube_array [i];
-						} else if (te [1] == temp [1] && te [2] >= temp [2]) {
-							temp = (int[])GameData.cube_array [i];
+					if (te [0] > s_max_cube [0]) {
+						s_max_cube = te;
+					} else if (te [0] == s_max_cube [0]) {
+						if (te [1] > s_max_cube [1]) {
+							s_max_cube = te;
+						} else if (te [1] == s_max_cube [1] && te [2] >= s_max_cube [2]) {
+							s_max_cube = te;
 						}
 					}
 				}
@@ -378,16 +368,16 @@ public class panel : MonoBehaviour
 				Debug.Log ("my_max_cube[1]:" + my_max_cube [1]);
 				Debug.Log ("my_max_cube[2]:" + my_max_cube [2]);
 				
-				Debug.Log ("s_max_cube[0]:" + temp [0]);
-				Debug.Log ("s_max_cube[1]:" + temp [1]);
-				Debug.Log ("s_max_cube[2]:" + temp [2]);
+				Debug.Log ("s_max_cube[0]:" + s_max_cube [0]);
+				Debug.Log ("s_max_cube[1]:" + s_max_cube [1]);
+				Debug.Log ("s_max_cube[2]:" + s_max_cube [2]);
 				
 				
 				// Shifts the player's shape so that its greatest cell lands on the target's
 				// greatest cell. Any matching orientation then overlaps cell for cell.
-				offset_x = temp [0] - my_max_cube [0];
-				offset_y = temp [1] - my_max_cube [1];
-				offset_z = temp [2] - my_max_cube [2];
+				offset_x = s_max_cube [0] - my_max_cube [0];
+				offset_y = s_max_cube [1] - my_max_cube [1];
+				offset_z = s_max_cube [2] - my_max_cube [2];
 				
 				Debug.Log ("offset_x:" + offset_x);
 				Debug.Log ("offset_y:" + offset_y);
@@ -435,7 +425,7 @@ public class panel : MonoBehaviour
 						}
 					}
 					
-					if (find == bb)
+					if (find)
 						continue;
 					have = false;
 					break;
@@ -444,7 +434,7 @@ public class panel : MonoBehaviour
 				
 				if (!have) {
 					int[] temp_temp ;
-					object changevariable;
+					int changevariable;
 					Debug.Log ("x 축 기준 +90 " + turn + "번째");
 					//x 축 회전 y<->z
 					for (int k = 0; k < GameData.mycube.Count; k++) {
@@ -454,20 +444,19 @@ public class panel : MonoBehaviour
 						// Quarter turn about x: (y, z) becomes (-z, y). For example, (0, 1, 2)
 						// becomes (0, -2, 1). Four turns return to the start.
 						temp_temp [1] = -temp_temp [2];
-						temp_temp [2] = (int)changevariable;
+						temp_temp [2] = changevariable;
 					}
 				} else {
 					//정답자.
-					return bb;
+					return true;
 				}
 
 			
-				total++;
 			}
 			
 			//x 축 -> 다른 방향 전환
 			int[] pp ;
-			object bChanged;
+			int swapped;
 			switch (j) {
 				
 			case 0:
@@ -480,10 +469,10 @@ public class panel : MonoBehaviour
 					pp = (int[])GameData.mycube [i];
 					
 					//+-바꾸기.
-					bChanged = pp [0];
+					swapped = pp [0];
 					// Quarter turn about y: (x, z) becomes (-z, x).
 					pp [0] = -pp [2];
-					pp [2] = (int)bChanged;
+					pp [2] = swapped;
 				}
 				break;
 				
@@ -495,9 +484,9 @@ public class panel : MonoBehaviour
 					pp = (int[])GameData.mycube [i];
 					
 					//+-바꾸기.
-					bChanged = pp [0];
+					swapped = pp [0];
 					pp [0] = -pp [1];
-					pp [1] = (int)bChanged;
+					pp [1] = swapped;
 				}
 				
 				break;
