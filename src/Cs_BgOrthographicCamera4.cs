@@ -31,13 +31,13 @@ public class Cs_BgOrthographicCamera4 : MonoBehaviour {
 		}
 		
 		//iPhone 기준 
-		float sizeY = scale_v * 320f / Screen.width;
+		float sizeX = scale_v * 320f / Screen.width;
 		// Both axes are scaled from a 320x480 reference, so a smaller screen yields a larger
 		// orthographic size.
-		float sizeX = scale_v * 480f / Screen.height;
+		float sizeY = scale_v * 480f / Screen.height;
 		
 		// 높이넓이 중에 월등히 긴쪽으로 세팅 
-		float scale = sizeY>sizeX?sizeY:sizeX;
+		float scale = sizeX>sizeY?sizeX:sizeY;
 		mCam.orthographicSize = scale;
 		Debug.Log("Screen.width = " + Screen.width + "/" + Screen.height + "/" + scale);
 		Debug.Log("mCam.orthographicSize :" + mCam.orthographicSize);

@@ -40,10 +40,10 @@ public class Cs_Cube : MonoBehaviour {
 		// isStart makes the cube copy and ground effect spawn only once, on the first frame in
 		// STATE.START.
 		if(GameData.gamestate == STATE.START && isStart == false){
-			GameObject tmp = Instantiate(cube, 
+			GameObject origin = Instantiate(cube, 
 				new Vector3(cube.transform.position.x-1, cube.transform.position.y-1, cube.transform.position.z), 
 				cube.transform.rotation) as GameObject;
-			tmp.transform.parent  = this.transform;
+			origin.transform.parent  = this.transform;
 			isStart = true;
 			Instantiate(ground_effect, new Vector3(cube.transform.position.x-1, cube.transform.position.y-2, cube.transform.position.z), cube.transform.rotation);
 		}

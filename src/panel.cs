@@ -433,18 +433,18 @@ public class panel : MonoBehaviour
 				}
 				
 				if (!have) {
-					int[] temp_temp ;
+					int[] rotated ;
 					int changevariable;
 					Debug.Log ("x 축 기준 +90 " + turn + "번째");
 					//x 축 회전 y<->z
 					for (int k = 0; k < GameData.mycube.Count; k++) {
-						temp_temp = (int[])GameData.mycube [k];
+						rotated = (int[])GameData.mycube [k];
 						
-						changevariable = temp_temp [1];
+						changevariable = rotated [1];
 						// Quarter turn about x: (y, z) becomes (-z, y). For example, (0, 1, 2)
 						// becomes (0, -2, 1). Four turns return to the start.
-						temp_temp [1] = -temp_temp [2];
-						temp_temp [2] = changevariable;
+						rotated [1] = -rotated [2];
+						rotated [2] = changevariable;
 					}
 				} else {
 					//정답자.
